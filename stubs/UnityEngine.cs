@@ -146,12 +146,14 @@ namespace UnityEngine
 			}
 		}
 
-		internal void SendMessage (string message)
+		/// <returns>What the method returns; null when the component has no such method.</returns>
+		internal object SendMessage (string message)
 		{
 			MethodInfo method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
-			if(method != null) {
-				method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
+			if(method == null) {
+				return null;
 			}
+			return method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
 	}
 
@@ -167,8 +169,7 @@ namespace UnityEngine
 		/// </summary>
 		public void StartCoroutine (string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
-			Engine.StartCoroutine(this, (System.Collections.IEnumerator)method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null));
+			Engine.StartCoroutine(this, (System.Collections.IEnumerator)SendMessage(methodName));
 		}
 	}
 
