@@ -49,7 +49,7 @@ public class BGMPlayer : MonoBehaviour
 	public static void Play (AudioClip bgm, bool loop = true, float fadeChangeTime = 0.0f)
 	{
 		// 同じBGMの時はスキップ
-		if(m_AudioSource.isPlaying && m_AudioSource.clip == bgm) {
+		if(m_AudioSource.isPlaying && m_AudioSource.clip == bgm && m_FadeSpeed <= 0.0f) {
 			return;
 		}
 

@@ -49,6 +49,15 @@ public class MusicTests : Scene
 	}
 
 	[Fact]
+	public void PlayDuringAFadeOutOfTheSameClipKeepsItPlaying ()
+	{
+		BGMPlayer.Stop(1.0f);
+		BGMPlayer.Play(m_Title);
+		Engine.Frame(1.0f);
+		Assert.Equal((true, 1.0f), (m_Source.isPlaying, m_Source.volume));
+	}
+
+	[Fact]
 	public void SkipFadeJumpsToTheNextClip ()
 	{
 		BGMPlayer.Play(m_Battle, true, 2.0f);
