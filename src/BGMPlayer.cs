@@ -80,6 +80,8 @@ public class BGMPlayer : MonoBehaviour
 	{
 		if(fadeTime <= 0.0f) {
 			m_AudioSource.Stop ();
+			m_FadeSpeed = 0.0f;
+			m_NextBGM = null;
 		}
 		else {
 			m_FadeSpeed = 1.0f / fadeTime;

@@ -49,6 +49,15 @@ public class MusicTests : Scene
 	}
 
 	[Fact]
+	public void StopAtOnceDuringACrossfadeStartsNoQueuedClip ()
+	{
+		BGMPlayer.Play(m_Battle, true, 2.0f);
+		BGMPlayer.Stop(0.0f);
+		Engine.Frame(2.0f);
+		Assert.False(m_Source.isPlaying);
+	}
+
+	[Fact]
 	public void PlayDuringAFadeOutOfTheSameClipKeepsItPlaying ()
 	{
 		BGMPlayer.Stop(1.0f);
