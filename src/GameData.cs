@@ -46,7 +46,7 @@ public class GameData
 		try {
 			file = new FileStream(SAVE_DATA_PATH, FileMode.Create, FileAccess.Write);
 			BinaryWriter writer = new BinaryWriter(file);
-			writer.Write((ushort)SAVE_DATA_VERSION);
+			writer.Write(SAVE_DATA_VERSION);
 			writer.Write(isFullScreen);
 			writer.Write(screenWidth);
 			writer.Write(screenHeight);
